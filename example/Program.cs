@@ -50,8 +50,9 @@ public static class Program {
 			SceneManager.LoadScene (rest);
 			return true;
 		case "click":
-			System.Type type = typeof (MainMenu).Assembly.GetType (rest.Split ('.') [0]);
-			MethodInfo method = rest.Contains ('.') ? type?.GetMethod (rest.Split ('.') [1], System.Type.EmptyTypes) : null;
+			string[] names = rest.Split ('.');
+			System.Type type = typeof (MainMenu).Assembly.GetType (names [0]);
+			MethodInfo method = names.Length == 2 ? type?.GetMethod (names [1], System.Type.EmptyTypes) : null;
 			Object script = type == null ? null : Object.FindObjectOfType (type);
 			if (method == null || script == null)
 				return false;
