@@ -13,6 +13,9 @@ public class MainMenu : MonoBehaviour {
 	void Start()
 	{
 		Alladsobj = FindObjectOfType(typeof(Allads)) as Allads;
+		switchVol = AudioListener.volume == 0;
+		if (switchVol)
+			Volume.GetComponent<Image>().sprite = VolOff;
 
 
 	}
@@ -81,8 +84,8 @@ public class MainMenu : MonoBehaviour {
 		exit.SetActive(true);
 	}
     /// <summary>
-    /// switchVol starts false, so the first press mutes. The icon follows the listener volume,
-    /// which is only ever 0 or 1 here.
+    /// switchVol starts from the listener volume, which scenes keep, so each press flips the sound.
+    /// The icon follows the listener volume, which is only ever 0 or 1 here.
     /// </summary>
     public void VolumeTrigger()
     {

@@ -46,7 +46,9 @@ public class MenuTests {
 	public void VolumeMutesThenUnmutes () {
 		Assert.Contains ("Volume: VolOff", Start.Last ("click MainMenu.VolumeTrigger\n"));
 		Assert.Equal (0, AudioListener.volume);
-		Assert.Contains ("Volume: VolOn", Start.Last ("click MainMenu.VolumeTrigger\nclick MainMenu.VolumeTrigger\n"));
+		// The menu comes back muted: the icon shows it and one press unmutes.
+		Assert.Contains ("Volume: VolOff", Start.Play (""));
+		Assert.Contains ("Volume: VolOn", Start.Last ("click MainMenu.VolumeTrigger\n"));
 		Assert.Equal (1, AudioListener.volume);
 	}
 }
