@@ -59,13 +59,13 @@ public class GameController : MonoBehaviour {
 			if (Rcc3.indicatorsOn == RCC_CarControllerV3.IndicatorsOn.Right && sterValueInc > .5f && illegalCross == false) {
 				PopWindows.ins.points += 1;
 				hint.color = new Color (0f, 128f, 0f);
-				StartCoroutine (Example ());
+				StartCoroutine (ShowHint ());
 				hint.text = "Correct Use Of Indicator";
 			}
 			else if (Rcc3.indicatorsOn == RCC_CarControllerV3.IndicatorsOn.Left && sterValueDec < -.5f && illegalCross == false) {
 				PopWindows.ins.points += 1;
 				hint.color = new Color (0f, 128f, 0f);
-				StartCoroutine (Example ());
+				StartCoroutine (ShowHint ());
 				hint.text = "Correct Use Of Indicator";
 			}
 			else if (Rcc3.indicatorsOn == RCC_CarControllerV3.IndicatorsOn.Off&&sterValueDec > -.1f&&sterValueInc<.1f&&illegalCross==false)
@@ -77,7 +77,7 @@ public class GameController : MonoBehaviour {
 				PopWindows.ins.Mistakes += 1;
 				hint.color = new Color (255f, 0f, 0f);
 				hint.text = "No Use Of Indicator";
-				StartCoroutine (Example ());
+				StartCoroutine (ShowHint ());
 			}
 		}
 
@@ -85,12 +85,12 @@ public class GameController : MonoBehaviour {
 			if (Rcc3.indicatorsOn == RCC_CarControllerV3.IndicatorsOn.Left && sterValueDec < -.5f && illegalCross == false) {
 				PopWindows.ins.points += 1;
 				hint.color = new Color (0f, 128f, 0f);
-				StartCoroutine (Example ());
+				StartCoroutine (ShowHint ());
 				hint.text = "Correct Use Of Indicator";
 			} else if (Rcc3.indicatorsOn == RCC_CarControllerV3.IndicatorsOn.Right && sterValueInc > .5f && illegalCross == false) {
 				PopWindows.ins.points += 1;
 				hint.color = new Color (0f, 128f, 0f);
-				StartCoroutine (Example ());
+				StartCoroutine (ShowHint ());
 				hint.text = "Correct Use Of Indicator";
 			}
 			else if (Rcc3.indicatorsOn == RCC_CarControllerV3.IndicatorsOn.Off&&sterValueDec > -.1f&&sterValueInc<.1f&&illegalCross==false)
@@ -100,16 +100,16 @@ public class GameController : MonoBehaviour {
 				PopWindows.ins.Mistakes += 1;
 				hint.color = new Color (255f, 0f, 0f);
 				hint.text = "No Use Of Indicator";
-				StartCoroutine (Example ());
+				StartCoroutine (ShowHint ());
 			}
 		}
 		if (col.gameObject.name == "Lane 3") {
-			// Blocks lane scoring until Example1 clears it one second later.
+			// Blocks lane scoring until ShowIllegal clears it one second later.
 			illegalCross = true;
 			PopWindows.ins.Mistakes++;
 			Illegal.color = new Color (255f, 0f, 0f);
 			Illegal.text = "Illegal Crossing";
-			StartCoroutine (Example1 ());
+			StartCoroutine (ShowIllegal ());
 		}
 
 		if (col.gameObject.tag == "Parking") {
@@ -127,7 +127,7 @@ public class GameController : MonoBehaviour {
 			PopWindows.ins.Mistakes += 1;
 			hint.color = new Color (255f, 0f, 0f);
 			hint.text = "Red Light Crossing";
-			StartCoroutine (Example ());
+			StartCoroutine (ShowHint ());
 		}
 
 
@@ -135,13 +135,13 @@ public class GameController : MonoBehaviour {
 			PopWindows.ins.points += 1;
 			hint.color = new Color (0f, 128f, 0f);
 			hint.text = "Green Light Crossing";
-			StartCoroutine (Example ());
+			StartCoroutine (ShowHint ());
 		}
 		if (col.gameObject.name == "Yellow Halo") {
 			// Yellow only shows a message; points and mistakes are unchanged.
 			hint.color = new Color (255f, 255f, 0f);
 			hint.text = "Yellow Light Crossing";
-			StartCoroutine (Example ());
+			StartCoroutine (ShowHint ());
 		}
 
 
@@ -160,13 +160,13 @@ public class GameController : MonoBehaviour {
 	/// <summary>
 	/// Runs are not cancelled, so an earlier one can hide a newer message early.
 	/// </summary>
-	public IEnumerator Example()
+	public IEnumerator ShowHint()
 	{
 		hint.gameObject.SetActive (true);
 		yield return new WaitForSeconds(1);
 		hint.gameObject.SetActive (false);
 	}
-	IEnumerator Example1()
+	IEnumerator ShowIllegal()
 	{
 		Illegal.gameObject.SetActive (true);
 		yield return new WaitForSeconds(1);
