@@ -123,8 +123,7 @@ public class PopWindows : MonoBehaviour
         myTimer -= Time.deltaTime;
         int minutes = Mathf.FloorToInt(myTimer / 60F);
         int seconds = Mathf.FloorToInt(myTimer - minutes * 60);
-        string myTimerSTR = string.Format("{0:0}:{1:00}", minutes, seconds);
-        TimerText.text = myTimerSTR;
+        TimerText.text = string.Format("{0:0}:{1:00}", minutes, seconds);
     }
 
     public void LevelUp(bool trigger)
